@@ -30,10 +30,10 @@ public class GameData : MonoBehaviour {
                 PlayerPrefs.SetInt("life", count);
                 break;
             case data.score:
-                // Inserts count into a descending table kept in keys score0..score3. Each slot the
+                // Inserts count into a descending table kept in keys score1..score3. Each slot the
                 // value beats is taken over, and the displaced value carries on to the lower
-                // slots. Example: table 9,5,2,0 and count 6 gives 9,6,5,2.
-                for (int i = 0; i < 4; i++)
+                // slots. Example: table 9,5,2 and count 6 gives 9,6,5.
+                for (int i = 1; i < 4; i++)
                 {
                     if (count > PlayerPrefs.GetInt("score" + i, 0))
                     {
@@ -60,7 +60,7 @@ public class GameData : MonoBehaviour {
             case data.life:
                 return PlayerPrefs.GetInt("life", 0);
             case data.score:
-                // Reads the plain "score" key, not the ranked score0..score3 keys that SetData
+                // Reads the plain "score" key, not the ranked score1..score3 keys that SetData
                 // writes.
                 return PlayerPrefs.GetInt("score", 0);
             case data.distance:
