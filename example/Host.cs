@@ -126,7 +126,7 @@ public class Host
         Add<Scene0False>(Trigger("scene0Trigger", role.scene0.transform, 0, 0));
         role.myCamera = Obj("camera");
         Add<CameraMove>(role.myCamera).player = player;
-        role.cameraFirstPosition = Obj("cameraPosition", y: 3).transform;
+        role.cameraFirstPosition = Obj("cameraPosition").transform;
         role.myDeadBox = Trigger("deadBox", null, 0, 0);
         DeadBox deadBox = Add<DeadBox>(role.myDeadBox);
         deadBox.player = player;

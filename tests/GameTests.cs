@@ -221,9 +221,9 @@ public class GameTests
         Do("touch item", "frames 20");
         Transform deadBox = Named("deadBox").transform;
         Assert.Equal(Height - 10, deadBox.position.y, 3);
-        Do("frames 40");
+        Do("frames 60");
         float top = deadBox.position.y;
-        Do("frames 40");
+        Do("key W", "frames 5");
         Assert.Equal(top, deadBox.position.y);
         Do("touch deadBox");
         Assert.StartsWith("[gameOverPanel] score=Score:1 record=Record:1\n", host.Show());
@@ -275,12 +275,14 @@ public class GameTests
     public void CameraFollowsOnlyWhileThePlayerRises()
     {
         Play();
-        Do("touch item", "frames 20");
         Transform camera = Named("camera").transform;
+        Assert.True(Height > camera.position.y);
+        Assert.Equal(0f, camera.position.y);
+        Do("touch item", "frames 20");
         Assert.Equal(Height, camera.position.y);
-        Do("frames 40");
+        Do("frames 60");
         float top = camera.position.y;
-        Do("frames 20");
+        Do("key W", "frames 5");
         Assert.True(Height < top);
         Assert.Equal(top, camera.position.y);
     }
