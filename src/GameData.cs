@@ -60,9 +60,8 @@ public class GameData : MonoBehaviour {
             case data.life:
                 return PlayerPrefs.GetInt("life", 0);
             case data.score:
-                // Reads the plain "score" key, not the ranked score1..score3 keys that SetData
-                // writes.
-                return PlayerPrefs.GetInt("score", 0);
+                // Reads the top of the ranked score1..score3 keys that SetData writes.
+                return PlayerPrefs.GetInt("score1", 0);
             case data.distance:
                 return PlayerPrefs.GetInt("distance", 0);
             default:

@@ -22,7 +22,7 @@ public class ItemMove : MonoBehaviour {
         {
             show = false;
         }
-        if (Random.Range(0, 1) > 1)
+        if (Random.Range(0, 2) > 0)
             turn = 1;
         else
             turn = -1; 

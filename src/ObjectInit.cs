@@ -29,8 +29,8 @@ public class ObjectInit : MonoBehaviour
     public int initCountPrefab;
 
     /// <summary>
-    /// Preload progress from 0 toward 1. It is set after each prefab, so it reads (len-1)/len
-    /// before isReady turns true.
+    /// Preload progress from 0 to 1. It is set after each prefab, so it reads 1 when isReady
+    /// turns true.
     /// </summary>
     public static float n;
 
@@ -64,7 +64,7 @@ public class ObjectInit : MonoBehaviour
                 AddObj(gameOBJ);
                 yield return 1;
             }
-            n = (float)i / len;
+            n = (float)(i + 1) / len;
         }
         isReady =  true;
     } 

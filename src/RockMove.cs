@@ -20,7 +20,7 @@ public class RockMove : MonoBehaviour {
 		{
 			show = false;
 		}
-		if (Random.Range(0, 1) > 1)
+		if (Random.Range(0, 2) > 0)
 			turn = 1;
 		else
 			turn = -1; 

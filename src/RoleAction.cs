@@ -174,7 +174,6 @@ public class RoleAction : MonoBehaviour {
 		if (hitWall)
 		{
 			curSpeed = jumpSpeed;	
-			hitWall = false;
 		}
         // jumpBool skips gravity for the single frame in which a jump was started, so the full
         // jumpSpeed is applied once.

@@ -61,6 +61,12 @@ public class GameTests
         Assert.InRange(GameObject.all.Count(g => g.transform.parent == ObjectInit.self.parentTsform), 17, 20);
         Assert.Equal(new[] { 0f, 10f, 20f }, SceneManager.self.sceneList.Select(p => p.transform.position.y));
         Assert.All(SceneManager.self.sceneList, p => Assert.StartsWith("level1", p.tag));
+
+        ObjectInit.n = 0;
+        var fewerPrefabs = new Host();
+        ObjectInit.self.allPreFab = ObjectInit.self.allPreFab.Take(9).ToArray();
+        fewerPrefabs.Do("frames 30");
+        Assert.StartsWith("[startPanel] soundOpen\nsounds: mainBack\n", fewerPrefabs.Show());
     }
 
     [Fact]
@@ -176,6 +182,9 @@ public class GameTests
         Do("touch wallRight", "frames 1");
         Assert.Equal(-8, host.player.transform.position.x);
         Assert.StartsWith("[gamePanel] money=1 score=3\n", host.Show());
+        RoleAction.self.HitWall = true;
+        Do("frames 1");
+        Assert.StartsWith("[gameOverPanel] score=Score:3", host.Show());
     }
 
     [Fact]
