@@ -8,7 +8,7 @@ public class GameOverPanel : MonoBehaviour {
     /// Runs on each opening: run coins are added to the saved total, then the score is saved.
     /// </summary>
     void OnEnable() {
-        GameData.self.Save(GameData.data.money, (int)RoleAction.self.roleAtt.Money + GameData.self.Load(GameData.data.money));
+        GameData.self.Save(GameData.data.money, RoleAction.self.roleAtt.Money + GameData.self.Load(GameData.data.money));
         GameData.self.Save(GameData.data.score, (int)RoleAction.self.roleAtt.Score);
         score.text = "Score:" + (int)RoleAction.self.roleAtt.Score;
         // The record is read after saving, so it can already include this run's score.
