@@ -19,8 +19,7 @@ public class UIManager : MonoBehaviour {
     void Awake()
     {
         self = this;
-        // -1 keeps the screen from dimming or sleeping while the game runs.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
     // Use this for initialization
