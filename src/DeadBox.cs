@@ -9,10 +9,10 @@ public class DeadBox : MonoBehaviour {
 	public GameObject player;
 
 	/// <summary>
-	/// high1 is the highest y reached so far; Init resets it for a new run.
+	/// The highest position the box has reached; Init resets it for a new run.
 	/// </summary>
-	Vector3 high1 = new Vector3(0,-100,0);
-	Vector3 high2 = new Vector3(0,-50,0);
+	Vector3 highest = new Vector3(0,-100,0);
+	Vector3 target = new Vector3(0,-50,0);
 	public float positionOfPlayer;
 	// Use this for initialization
 	void Start () 
@@ -26,12 +26,12 @@ public class DeadBox : MonoBehaviour {
 	{
 		if (RoleAction.self.GetRoleState == RoleAction.roleActionType.jump)
 		{
-			high2 = new Vector3(0,player.transform.position.y - positionOfPlayer,0);
+			target = new Vector3(0,player.transform.position.y - positionOfPlayer,0);
 		// Only a higher target moves the box, so it keeps its height while the player falls.
-		if (high2.y > high1.y)
+		if (target.y > highest.y)
 		{
-			transform.position = high2;
-			high1 = transform.position;
+			transform.position = target;
+			highest = transform.position;
 		}
 		}
 
@@ -45,6 +45,6 @@ public class DeadBox : MonoBehaviour {
 
     public void Init(Vector3 initPosition)
     {
-        high1 = initPosition;
+        highest = initPosition;
     }
 }

@@ -10,17 +10,17 @@ public class ItemMove : MonoBehaviour {
     public int timeScale;
 	float speed;
 	public int canMoveProbablity;
-    bool show;
+    bool canMove;
 	void OnEnable()
 	{
         // canMoveProbablity is a percentage; Random.Range(0, 100) with ints yields 0 to 99.
         if (Random.Range(0, 100) < canMoveProbablity)
         {
-            show = true;
+            canMove = true;
         }
         else
         {
-            show = false;
+            canMove = false;
         }
         if (Random.Range(0, 2) > 0)
             turn = 1;
@@ -31,7 +31,7 @@ public class ItemMove : MonoBehaviour {
 
 	}
 	void Update () {
-        if (!show) return;
+        if (!canMove) return;
 		// Reversing at the bounds keeps the item inside about ±2.5; a large step in one frame can
 		// overshoot before it turns back.
 		if (transform.localPosition.x >= 2.5 || transform.localPosition.x <= -2.5)

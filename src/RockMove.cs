@@ -9,16 +9,16 @@ public class RockMove : MonoBehaviour {
 	public int canMoveProbablity;
 	int turn;
 	float speed;
-	bool show;
+	bool canMove;
 	void OnEnable()
 	{
 		if (Random.Range(0, 100) < canMoveProbablity)
 		{
-			show = true;
+			canMove = true;
 		}
 		else
 		{
-			show = false;
+			canMove = false;
 		}
 		if (Random.Range(0, 2) > 0)
 			turn = 1;
@@ -29,7 +29,7 @@ public class RockMove : MonoBehaviour {
 		
 	}
 	void Update () {
-		if (!show) return;
+		if (!canMove) return;
 		if (transform.localPosition.x >= 2.5 || transform.localPosition.x <= -2.5)
 			turn = turn * -1;
 		transform.Translate(Vector3.left * speed * turn * Time.deltaTime * timeScale);
