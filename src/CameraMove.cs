@@ -9,7 +9,7 @@ public class CameraMove : MonoBehaviour
     public GameObject player;
     void Update()
     {
-		if (RoleAction.self.GetRoleState == RoleAction.roleActionType.jump)
+		if (RoleAction.self.GetRoleActionType == RoleAction.roleActionType.jump)
 		{
 			// Follows only once the player reaches or passes the camera height; x and z are pinned
 			// to 0 and -20.

@@ -24,7 +24,7 @@ public class DeadBox : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if (RoleAction.self.GetRoleState == RoleAction.roleActionType.jump)
+		if (RoleAction.self.GetRoleActionType == RoleAction.roleActionType.jump)
 		{
 			target = new Vector3(0,player.transform.position.y - positionOfPlayer,0);
 		// Only a higher target moves the box, so it keeps its height while the player falls.

@@ -240,7 +240,7 @@ public class RoleAction : MonoBehaviour {
         PlayJumpAni(models[model].tag);
     }
     //角色的状态值
-    public roleActionType GetRoleState
+    public roleActionType GetRoleActionType
     {
         get { return isRoleActionType; }
     }

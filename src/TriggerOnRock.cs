@@ -10,7 +10,7 @@ public class TriggerOnRock : MonoBehaviour
     {
         if (!other.CompareTag("player")) return;
         RoleAction.self.AddScore(1f);
-        if (RoleAction.self.GetRoleState == RoleAction.roleActionType.jump)
+        if (RoleAction.self.GetRoleActionType == RoleAction.roleActionType.jump)
             return;
         RoleAction.self.RoleJump();
     }
