@@ -11,8 +11,8 @@ public class Login : MonoBehaviour
 
         // The bar follows the loading progress; the screen hides itself at 0.9 rather than waiting
         // for 1.
-        Level.value = ObjectInit.n;
-        if (ObjectInit.n >= 0.9f)
+        Level.value = ObjectInit.progress;
+        if (ObjectInit.progress >= 0.9f)
             this.gameObject.SetActive(false);
 
 	}

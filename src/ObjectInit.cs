@@ -32,7 +32,7 @@ public class ObjectInit : MonoBehaviour
     /// Preload progress from 0 to 1. It is set after each prefab, so it reads 1 when isReady
     /// turns true.
     /// </summary>
-    public static float n;
+    public static float progress;
 
 
 	public bool IsReady 
@@ -64,7 +64,7 @@ public class ObjectInit : MonoBehaviour
                 AddObj(gameOBJ);
                 yield return 1;
             }
-            n = (float)(i + 1) / len;
+            progress = (float)(i + 1) / len;
         }
         isReady =  true;
     } 
@@ -74,9 +74,9 @@ public class ObjectInit : MonoBehaviour
         _gameOBJ.SetActive(false);
         _gameOBJ.transform.position = initPosition.position;
         // The tag is the pool key; objects with the same tag share one list.
-        string lookup_key = _gameOBJ.tag;
+        string key = _gameOBJ.tag;
 		_gameOBJ.transform.parent = parentTsform;
-        if (dics.TryGetValue(lookup_key,out tempList))
+        if (dics.TryGetValue(key,out tempList))
         {
             tempList.Add(_gameOBJ);
         }
@@ -84,7 +84,7 @@ public class ObjectInit : MonoBehaviour
         {
             tempList = new List<GameObject>();
             tempList.Add(_gameOBJ);
-            dics.Add(lookup_key,tempList);
+            dics.Add(key,tempList);
         }
        
     }

@@ -15,7 +15,7 @@ public class GameTests
     public GameTests()
     {
         PlayerPrefs.DeleteAll();
-        ObjectInit.n = 0;
+        ObjectInit.progress = 0;
         Input.acceleration = Vector3.zero;
         host = new Host();
         GameManager.self.isGameState = GameManager.gameState.start;
@@ -62,7 +62,7 @@ public class GameTests
         Assert.Equal(new[] { 0f, 10f, 20f }, SceneManager.self.sceneList.Select(p => p.transform.position.y));
         Assert.All(SceneManager.self.sceneList, p => Assert.StartsWith("level1", p.tag));
 
-        ObjectInit.n = 0;
+        ObjectInit.progress = 0;
         var fewerPrefabs = new Host();
         ObjectInit.self.allPreFab = ObjectInit.self.allPreFab.Take(9).ToArray();
         fewerPrefabs.Do("frames 30");
