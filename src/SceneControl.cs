@@ -14,9 +14,9 @@ public class SceneControl : MonoBehaviour {
 	{
         self = this;
 		sceneAtt = new SceneAttribute();
-        // This local hides the field; the field is the threshold in percent, from 0 to 100.
-        float probablity = Random.Range(0.0f, 100.0f);
-		if (probablity < this.probablity)
+        // probablity is the threshold in percent, from 0 to 100.
+        float roll = Random.Range(0.0f, 100.0f);
+		if (roll < probablity)
 		{
 			sceneAtt.ShowMoney = true;
 		}
