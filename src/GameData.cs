@@ -19,32 +19,32 @@ public class GameData : MonoBehaviour {
         self = this;
     }
 
-    void SetData(data playerData,int count)
+    void SetData(data playerData,int value)
     {
         switch (playerData)
         {
             case data.money:
-                PlayerPrefs.SetInt("money", count);
+                PlayerPrefs.SetInt("money", value);
                 break;
             case data.life:
-                PlayerPrefs.SetInt("life", count);
+                PlayerPrefs.SetInt("life", value);
                 break;
             case data.score:
-                // Inserts count into a descending table kept in keys score1..score3. Each slot the
+                // Inserts value into a descending table kept in keys score1..score3. Each slot the
                 // value beats is taken over, and the displaced value carries on to the lower
-                // slots. Example: table 9,5,2 and count 6 gives 9,6,5.
+                // slots. Example: table 9,5,2 and value 6 gives 9,6,5.
                 for (int i = 1; i < 4; i++)
                 {
-                    if (count > PlayerPrefs.GetInt("score" + i, 0))
+                    if (value > PlayerPrefs.GetInt("score" + i, 0))
                     {
                         int temp = PlayerPrefs.GetInt("score" + i, 0);
-                        PlayerPrefs.SetInt("score" + i, count);
-                        count = temp; 
+                        PlayerPrefs.SetInt("score" + i, value);
+                        value = temp; 
                     }
                 }
                 break;
             case data.distance:
-                PlayerPrefs.SetInt("distance", count);
+                PlayerPrefs.SetInt("distance", value);
                 break;
             default:
                 break;
@@ -74,9 +74,9 @@ public class GameData : MonoBehaviour {
         return GetData(playerData);
     }
 
-    public int Save(data playerData,int count)
+    public int Save(data playerData,int value)
     {
-        SetData(playerData, count);
+        SetData(playerData, value);
         // Always returns 1 whatever was written.
         return 1;
     }
